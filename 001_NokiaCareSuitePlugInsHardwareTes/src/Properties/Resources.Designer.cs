@@ -115,7 +115,7 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Step failed.
+        ///   Looks up a localized string similar to Step failed: {0}.
         /// </summary>
         internal static string FailedResult {
             get {
@@ -254,7 +254,7 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Result:.
+        ///   Looks up a localized string similar to Result: {0} of {1} tests passed.
         /// </summary>
         internal static string ResultString {
             get {
@@ -263,7 +263,7 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Skipped.
+        ///   Looks up a localized string similar to Skipped: {0}.
         /// </summary>
         internal static string SkippedResult {
             get {
@@ -338,18 +338,17 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &lt;xs:schema id=&quot;testsetSchema&quot; xmlns=&quot;&quot; xmlns:xs=&quot;http://www.w3.org/2001/XMLSchema&quot;
-        ///           xmlns:msdata=&quot;urn:schemas-microsoft-com:xml-msdata&quot;&gt;
+        ///   Looks up a localized string similar to &lt;xs:schema id=&quot;testsetSchema&quot; xmlns=&quot;&quot; xmlns:xs=&quot;http://www.w3.org/2001/XMLSchema&quot;&gt;
         ///  &lt;xs:element name=&quot;xml&quot;&gt;
         ///    &lt;xs:complexType&gt;
         ///      &lt;xs:sequence&gt;
-        ///        &lt;xs:element name=&quot;testset&quot;&gt;
+        ///        &lt;xs:element name=&quot;testset&quot; maxOccurs=&quot;unbounded&quot;&gt;
         ///          &lt;xs:complexType&gt;
         ///            &lt;xs:sequence&gt;
-        ///              &lt;xs:element name=&quot;steplist&quot;&gt;
+        ///              &lt;xs:element name=&quot;test&quot; maxOccurs=&quot;unbounded&quot;&gt;
         ///                &lt;xs:complexType&gt;
         ///                  &lt;xs:sequence&gt;
-        ///                    &lt;xs:element maxOccurs=&quot;unbounded&quot; name=&quot;s [rest of string was truncated]&quot;;.
+        ///                    &lt;xs:element name=&quot;parameters&quot;&gt; [rest of string was truncated]&quot;;.
         /// </summary>
         internal static string testSetXmlSchema {
             get {

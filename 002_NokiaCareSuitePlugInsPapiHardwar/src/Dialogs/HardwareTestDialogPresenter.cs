@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Nokia.CareSuite.UI.Controls;
+using ButtonState = Nokia.CareSuite.UI.Controls.ButtonState;
 
 namespace Nokia.CareSuite.PlugIns.PapiHardwareTest.Dialogs {
     internal sealed class HardwareTestDialogPresenter {
