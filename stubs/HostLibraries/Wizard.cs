@@ -181,6 +181,12 @@ namespace Nokia.CareSuite.WinForms.Wizard
             }
         }
 
+        /// <summary>Keeps room for a step when the wizard sizes itself to its content.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return new Size(Math.Max(proposedSize.Width, 460), 400);
+        }
+
         internal void ShowStep(IWizardStep step)
         {
             Control control = (Control)step;

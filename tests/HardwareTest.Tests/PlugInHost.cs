@@ -1,0 +1,162 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using HostLibraries.Devices;
+using Nokia.CareSuite.Framework;
+using Nokia.CareSuite.PlugIns.HardwareTest;
+using Nokia.CareSuite.ServiceToolFramework;
+using Nokia.CareSuite.ServiceToolFramework.ActionReportLogging;
+using Nokia.CareSuite.WinForms.Wizard;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace HardwareTest.Tests
+{
+    /// <summary>
+    /// Joins plug-in 1 as the host does: services in the core, the controller, its view in a
+    /// window, and the phone given through SetDevice. Standard output and error are captured.
+    /// </summary>
+    internal sealed class PlugInHost : IDisposable
+    {
+        private readonly TextWriter _out = Console.Out;
+        private readonly TextWriter _error = Console.Error;
+
+        public PlugInHost()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Console.SetOut(Output);
+            Console.SetError(Errors);
+            ApplicationCore core = new ApplicationCore();
+            core.ServiceManager.AddService(new ServiceToolExceptionService());
+            core.ServiceManager.AddService(new ActionReportLogManager());
+            Controller = new HardwareTestController(core);
+            UI = new HardwareTestUI(Controller) { Dock = DockStyle.Fill };
+            Window = new Form { Width = 700, Height = 600 };
+            Window.Controls.Add(UI);
+            Window.Show();
+            Phone = new Phone("Test phone");
+            Phone.Connect();
+            Controller.SetDevice(Phone);
+            PumpUntil(() => ComboBox.Items.Count > 0);
+        }
+
+        public StringWriter Output { get; } = new StringWriter();
+        public StringWriter Errors { get; } = new StringWriter();
+        public Phone Phone { get; }
+        public HardwareTestController Controller { get; }
+        public HardwareTestUI UI { get; }
+        public Form Window { get; }
+
+        public ComboBox ComboBox => Find<ComboBox>("selectedTestSetComboBox");
+        public TreeView Tree => Find<TreeView>("selectedTestTreeView");
+        public Button StartButton => Find<Button>("startButton");
+        public WizardUI Wizard => UI.Controls.OfType<WizardUI>().SingleOrDefault();
+        public Control CurrentStep => (Control)Controller.CurrentStep;
+
+        public T Find<T>(string name) where T : Control => (T)UI.Controls.Find(name, true).Single();
+
+        public static T StepControl<T>(Control step, string name) where T : Control => (T)step.Controls.Find(name, true).Single();
+
+        public static void PumpUntil(Func<bool> condition, int milliseconds = 10000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds)
+                {
+                    throw new TimeoutException("The condition was not met in time.");
+                }
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>Checks or unchecks a tree node as a click on its box does.</summary>
+        public void CheckByUser(TreeNode node, bool check)
+        {
+            node.Checked = check;
+            typeof(HardwareTestUI).GetMethod("selectedTestTreeView_AfterCheck", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(UI, new object[] { Tree, new TreeViewEventArgs(node, TreeViewAction.ByMouse) });
+        }
+
+        /// <summary>Checks the named tests and presses Start.</summary>
+        public void StartTests(params string[] names)
+        {
+            foreach (TreeNode node in Tree.Nodes[0].Nodes)
+            {
+                CheckByUser(node, names.Contains(node.Text));
+            }
+            StartButton.PerformClick();
+            PumpUntil(() => Wizard != null && Controller.CurrentStep != null);
+        }
+
+        /// <summary>Presses Play when the step waits for it, then waits for the phone's question.</summary>
+        public void WaitForQuestion()
+        {
+            PumpUntil(() =>
+            {
+                Button play = StepControl<Button>(CurrentStep, "playButton");
+                if (play.Parent.Visible && play.Enabled)
+                {
+                    play.PerformClick();
+                }
+                return StepControl<Button>(CurrentStep, "YesBtn").Enabled && StepControl<Label>(CurrentStep, "label2").Text.Length > 0;
+            });
+        }
+
+        public void Answer(string button)
+        {
+            WaitForQuestion();
+            StepControl<Button>(CurrentStep, button).PerformClick();
+        }
+
+        public void WaitForResultPage() => PumpUntil(() => CurrentStep is TestResult && Wizard.CancelButton.Text == "&Finish");
+
+        public string[] ResultLines()
+        {
+            TreeView results = StepControl<TreeView>(CurrentStep, "treeView1");
+            return results.Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
+        }
+
+        /// <summary>Runs the action, closing the first window of type T it opens; returns that window.</summary>
+        public static T CloseModal<T>(Action action, Action<T> beforeClose = null) where T : Form
+        {
+            T found = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 };
+            timer.Tick += (sender, e) =>
+            {
+                T open = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (open != null && open.Visible && found == null)
+                {
+                    found = open;
+                    timer.Stop();
+                    if (beforeClose != null)
+                    {
+                        beforeClose(open);
+                    }
+                    else
+                    {
+                        open.Close();
+                    }
+                }
+            };
+            timer.Start();
+            action();
+            PumpUntil(() => found != null);
+            timer.Dispose();
+            return found;
+        }
+
+        public void Dispose()
+        {
+            Window.Dispose();
+            Console.SetOut(_out);
+            Console.SetError(_error);
+        }
+    }
+}
