@@ -95,18 +95,23 @@ namespace HardwareTest.Tests
             PumpUntil(() => Wizard != null && Controller.CurrentStep != null);
         }
 
-        /// <summary>Presses Play when the step waits for it, then waits for the phone's question.</summary>
-        public void WaitForQuestion()
+        /// <summary>Presses Play whenever the current step waits for it, until the condition holds.</summary>
+        public void PlayUntil(Func<bool> condition)
         {
             PumpUntil(() =>
             {
-                Button play = StepControl<Button>(CurrentStep, "playButton");
-                if (play.Parent.Visible && play.Enabled)
+                Button play = CurrentStep is TestStep ? StepControl<Button>(CurrentStep, "playButton") : null;
+                if (play != null && play.Parent.Visible && play.Enabled)
                 {
                     play.PerformClick();
                 }
-                return StepControl<Button>(CurrentStep, "YesBtn").Enabled && StepControl<Label>(CurrentStep, "label2").Text.Length > 0;
+                return condition();
             });
+        }
+
+        public void WaitForQuestion()
+        {
+            PlayUntil(() => StepControl<Button>(CurrentStep, "YesBtn").Enabled && StepControl<Label>(CurrentStep, "label2").Text.Length > 0);
         }
 
         public void Answer(string button)
@@ -115,7 +120,7 @@ namespace HardwareTest.Tests
             StepControl<Button>(CurrentStep, button).PerformClick();
         }
 
-        public void WaitForResultPage() => PumpUntil(() => CurrentStep is TestResult && Wizard.CancelButton.Text == "&Finish");
+        public void WaitForResultPage() => PlayUntil(() => CurrentStep is TestResult && Wizard.CancelButton.Text == "&Finish");
 
         public string[] ResultLines()
         {
@@ -123,26 +128,22 @@ namespace HardwareTest.Tests
             return results.Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
         }
 
-        /// <summary>Runs the action, closing the first window of type T it opens; returns that window.</summary>
-        public static T CloseModal<T>(Action action, Action<T> beforeClose = null) where T : Form
+        /// <summary>
+        /// Runs the action; the first window it opens that matches is handed to answer (or closed)
+        /// and returned.
+        /// </summary>
+        public static Form AnswerModal(Action action, Func<Form, bool> matches, Action<Form> answer = null)
         {
-            T found = null;
+            Form found = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 };
             timer.Tick += (sender, e) =>
             {
-                T open = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (open != null && open.Visible && found == null)
+                Form open = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && matches(form));
+                if (open != null && found == null)
                 {
                     found = open;
                     timer.Stop();
-                    if (beforeClose != null)
-                    {
-                        beforeClose(open);
-                    }
-                    else
-                    {
-                        open.Close();
-                    }
+                    (answer ?? (form => form.Close()))(open);
                 }
             };
             timer.Start();

@@ -1,12 +1,19 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Nokia.CareSuite.OperationStrategies.Abstract;
 using Nokia.CareSuite.PlugIns.HardwareTest;
+using Nokia.CareSuite.ServiceToolApplicationUI;
+using Nokia.CareSuite.WinForms.Forms;
+using Nokia.CareSuite.WinForms.Views;
 using Xunit;
 
 namespace HardwareTest.Tests
 {
     public class WizardTests
     {
+        private const string SoftwareUpdate = "Application.SelectPlugIn.Software Update";
+
         [Fact]
         public void PhoneConnectedFillsTheSelectionScreen()
         {
@@ -37,6 +44,164 @@ namespace HardwareTest.Tests
                 host.WaitForResultPage();
 
                 Assert.Equal(new[] { "Display test - passed", "Vibra test - failed" }, host.ResultLines());
+                Assert.False(host.Wizard.FinishButton.Enabled);
+            }
+        }
+
+        [Fact]
+        public void FinishLogsEveryKindOfResultAndOpensSoftwareUpdate()
+        {
+            string selected = null;
+            CommandRepository.AddCommand(new SelectPlugInCommand("Software Update", plugIn => selected = plugIn));
+            try
+            {
+                using (PlugInHost host = new PlugInHost())
+                {
+                    string path = Path.GetTempFileName();
+                    File.WriteAllText(path, "<xml><testset name=\"Mixed\" info=\"x\"><test name=\"Display test\"><parameters/></test>" +
+                        "<test name=\"Earpiece test\"><parameters/></test><test name=\"Vibra test\"><parameters/></test>" +
+                        "<test name=\"FM radio test\"><parameters/></test></testset></xml>");
+                    new ImportTestSetCommand(host.UI, host.Controller).ImportTestSetFile(path);
+                    File.Delete(path);
+                    host.StartTests("Display test", "Earpiece test", "Vibra test", "FM radio test");
+                    host.Answer("YesBtn");
+                    PlugInHost.PumpUntil(() => host.Controller.CurrentStep.StepId == "1");
+                    host.Wizard.NextButton.PerformClick();
+                    host.Answer("NoBtn");
+                    host.WaitForResultPage();
+
+                    Assert.Equal(new[] { "Display test - passed", "Earpiece test - skipped", "Vibra test - failed", "FM radio test - not supported" },
+                                 host.ResultLines());
+                    Assert.Equal("&Next>", host.Wizard.FinishButton.Text);
+                    host.Wizard.FinishButton.PerformClick();
+
+                    Assert.Equal("Software Update", selected);
+                    Assert.True(host.StartButton.Parent.Visible);
+                    string log = host.Output.ToString();
+                    Assert.Contains("Result: 1 of 4 tests passed", log);
+                    Assert.Contains("Step failed: Vibra test", log);
+                    Assert.Contains("Skipped: Earpiece test", log);
+                    Assert.Contains("Skipped: FM radio test", log);
+                }
+            }
+            finally
+            {
+                CommandRepository.Commands.Remove(SoftwareUpdate);
+            }
+        }
+
+        [Fact]
+        public void SkipWhileTheTestRunsReportsItSkipped()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                host.StartTests("Display test", "Vibra test");
+                host.WaitForQuestion();
+                host.Wizard.NextButton.PerformClick();
+                host.Answer("YesBtn");
+                host.WaitForResultPage();
+
+                Assert.Equal(new[] { "Display test - skipped", "Vibra test - passed" }, host.ResultLines());
+            }
+        }
+
+        [Fact]
+        public void BackRunsThePreviousTestAgainAndSkippingItKeepsItsResult()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                host.StartTests("Display test", "Vibra test");
+                host.Answer("YesBtn");
+                PlugInHost.PumpUntil(() => host.Controller.CurrentStep.StepId == "1");
+                host.WaitForQuestion();
+                host.Wizard.BackButton.PerformClick();
+                PlugInHost.PumpUntil(() => host.Controller.CurrentStep.StepId == "0" &&
+                                           PlugInHost.StepControl<Button>(host.CurrentStep, "playButton").Enabled);
+
+                host.Wizard.NextButton.PerformClick();
+                host.Answer("NoBtn");
+                host.WaitForResultPage();
+
+                Assert.Equal(new[] { "Display test - passed", "Vibra test - failed" }, host.ResultLines());
+            }
+        }
+
+        [Fact]
+        public void BackFromTheResultPageRunsTheLastTestAgain()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                host.StartTests("Vibra test");
+                host.Answer("YesBtn");
+                host.WaitForResultPage();
+                host.Wizard.BackButton.PerformClick();
+                host.Answer("NoBtn");
+                host.WaitForResultPage();
+
+                Assert.Equal(new[] { "Vibra test - failed" }, host.ResultLines());
+            }
+        }
+
+        [Fact]
+        public void CancelClosesTheWizardAndLogsOnlyFromTheResultPage()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                host.StartTests("Vibra test");
+                host.WaitForQuestion();
+                host.Wizard.CancelButton.PerformClick();
+                Assert.Null(host.Wizard);
+                Assert.True(host.StartButton.Parent.Visible && host.StartButton.Enabled);
+                Assert.DoesNotContain("Result:", host.Output.ToString());
+
+                host.StartTests("Vibra test");
+                host.Answer("YesBtn");
+                host.WaitForResultPage();
+                host.Wizard.CancelButton.PerformClick();
+                Assert.Contains("Result: 1 of 1 tests passed", host.Output.ToString());
+            }
+        }
+
+        [Fact]
+        public void CopyPutsTheResultsOnTheClipboard()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                host.StartTests("Vibra test");
+                host.Answer("YesBtn");
+                host.WaitForResultPage();
+                PlugInHost.StepControl<TreeView>(host.CurrentStep, "treeView1").ContextMenuStrip.Items[0].PerformClick();
+
+                Assert.Equal("Phone tests\n\tVibra test - passed", Clipboard.GetText());
+            }
+        }
+
+        [Fact]
+        public void DisconnectDuringATestShowsTheErrorAndClosesTheWizard()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                host.StartTests("Vibra test");
+                host.WaitForQuestion();
+                ErrorDialog dialog = (ErrorDialog)PlugInHost.AnswerModal(() => host.Phone.Disconnect(), form => form is ErrorDialog);
+
+                Assert.Equal("The phone has been disconnected.", dialog.Message);
+                PlugInHost.PumpUntil(() => host.Wizard == null);
+                Assert.False(host.StartButton.Enabled || host.ComboBox.Enabled || host.Tree.Enabled);
+                host.Phone.Connect();
+                PlugInHost.PumpUntil(() => host.ComboBox.Enabled && host.Tree.Enabled);
+            }
+        }
+
+        [Fact]
+        public void DefinitionsThatAreNotXmlGoToTheExceptionService()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                host.Controller.OperationCompleted(new OperationCompletedEventArgs(this, "not xml"));
+
+                Assert.Contains("There was a problem while parsing XML input data", host.Errors.ToString());
+                Assert.Single(host.Controller.TestsSetList);
             }
         }
     }

@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Nokia.CareSuite.PlugIns.HardwareTest;
+using Xunit;
+
+namespace HardwareTest.Tests
+{
+    public class SelectionTests
+    {
+        private const string ExtraSet =
+            "<xml><testset name=\"Extra tests\" info=\"From a file.\"><test name=\"FM radio test\"><parameters/></test></testset></xml>";
+
+        private static void Import(PlugInHost host, string xml)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            File.WriteAllText(path, xml);
+            try
+            {
+                new ImportTestSetCommand(host.UI, host.Controller).ImportTestSetFile(path);
+                Application.DoEvents();
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        private static string[] TreeTests(PlugInHost host)
+        {
+            return host.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
+        }
+
+        [Fact]
+        public void ImportingAFileAddsItsSetsAndAFileBreakingTheSchemaAddsNothing()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                Import(host, ExtraSet.Replace(" info=\"From a file.\"", ""));
+                Import(host, "<xml><testset name=\"No tests\" info=\"x\"/></xml>");
+                Assert.Single(host.Controller.TestsSetList);
+                Assert.Single(host.ComboBox.Items);
+
+                Import(host, ExtraSet);
+                Assert.Equal(2, host.Controller.TestsSetList.Count);
+                Assert.Equal("Extra tests", host.ComboBox.Text);
+                Assert.Equal(new[] { "FM radio test" }, TreeTests(host));
+                Assert.Equal("From a file.", host.Find<TextBox>("testDescriptionTextBox").Text);
+            }
+        }
+
+        [Fact]
+        public void ChoosingATestSetShowsItsTestsAndDescription()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                Import(host, ExtraSet);
+                host.ComboBox.SelectedIndex = 0;
+                Assert.Equal("Display test", TreeTests(host)[0]);
+                Assert.Equal("The hardware tests this phone offers.", host.Find<TextBox>("testDescriptionTextBox").Text);
+                host.ComboBox.SelectedIndex = 1;
+                Assert.Equal(new[] { "FM radio test" }, TreeTests(host));
+            }
+        }
+
+        [Fact]
+        public void CheckingFollowsTheSetAndStartFollowsTheChecks()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                TreeNode set = host.Tree.Nodes[0];
+                host.CheckByUser(set, true);
+                Assert.True(set.Nodes.Cast<TreeNode>().All(node => node.Checked));
+                Assert.True(host.StartButton.Enabled);
+
+                host.CheckByUser(set.Nodes[1], false);
+                Assert.False(set.Checked);
+                Assert.True(host.StartButton.Enabled);
+
+                host.CheckByUser(set, false);
+                Assert.True(set.Nodes.Cast<TreeNode>().All(node => !node.Checked));
+                Assert.False(host.StartButton.Enabled);
+            }
+        }
+
+        [Fact]
+        public void DeletingRemovesTheSelectedSet()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                Import(host, ExtraSet);
+                PictureBox delete = host.Find<PictureBox>("deletePictureBox");
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(delete, new object[] { EventArgs.Empty });
+
+                Assert.Equal(new object[] { "Phone tests" }, host.ComboBox.Items.Cast<object>().ToArray());
+                Assert.Single(host.Controller.TestsSetList);
+                Assert.Equal("Display test", TreeTests(host)[0]);
+            }
+        }
+    }
+}
