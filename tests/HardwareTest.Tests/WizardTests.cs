@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -183,10 +185,27 @@ namespace HardwareTest.Tests
             {
                 host.StartTests("Vibra test");
                 host.WaitForQuestion();
-                ErrorDialog dialog = (ErrorDialog)PlugInHost.AnswerModal(() => host.Phone.Disconnect(), form => form is ErrorDialog);
+                List<ErrorDialog> dialogs = new List<ErrorDialog>();
+                using (Timer closer = new Timer { Interval = 300 })
+                {
+                    closer.Tick += (sender, e) =>
+                    {
+                        foreach (ErrorDialog open in Application.OpenForms.OfType<ErrorDialog>().Where(form => form.Visible).ToArray())
+                        {
+                            if (!dialogs.Contains(open))
+                            {
+                                dialogs.Add(open);
+                            }
+                            open.Close();
+                        }
+                    };
+                    closer.Start();
+                    host.Phone.Disconnect();
+                    Stopwatch watch = Stopwatch.StartNew();
+                    PlugInHost.PumpUntil(() => host.Wizard == null && watch.ElapsedMilliseconds > 1000);
+                }
 
-                Assert.Equal("The phone has been disconnected.", dialog.Message);
-                PlugInHost.PumpUntil(() => host.Wizard == null);
+                Assert.Equal("The phone has been disconnected.", dialogs.Single().Message);
                 Assert.False(host.StartButton.Enabled || host.ComboBox.Enabled || host.Tree.Enabled);
                 host.Phone.Connect();
                 PlugInHost.PumpUntil(() => host.ComboBox.Enabled && host.Tree.Enabled);

@@ -1,5 +1,5 @@
-// Stands in for the phone: a device that can be connected and disconnected, holds its test
-// definitions (PhoneTestDefinitions.xml), answers hardware test requests with result XML after
+// Stands in for the phone: a device that can be connected and disconnected (its connection events
+// are raised on the connection's own thread, not the caller's), holds its test definitions (PhoneTestDefinitions.xml), answers hardware test requests with result XML after
 // asking its question, and runs named tests reporting their progress.
 using System;
 using System.IO;
@@ -54,23 +54,36 @@ namespace HostLibraries.Devices
         public void Connect()
         {
             _connected = true;
-            if (DeviceStateChanged != null)
+            RaiseOnConnectionThread(() =>
             {
-                DeviceStateChanged(this, new DeviceStateChangedEventArgs());
-            }
+                if (DeviceStateChanged != null)
+                {
+                    DeviceStateChanged(this, new DeviceStateChangedEventArgs());
+                }
+            });
         }
 
         public void Disconnect()
         {
             _connected = false;
-            if (DeviceStateChanged != null)
+            RaiseOnConnectionThread(() =>
             {
-                DeviceStateChanged(this, new DeviceStateChangedEventArgs());
-            }
-            if (DeviceDisconnected != null)
-            {
-                DeviceDisconnected(this, new DeviceDisconnectedEventArgs(this));
-            }
+                if (DeviceStateChanged != null)
+                {
+                    DeviceStateChanged(this, new DeviceStateChangedEventArgs());
+                }
+                if (DeviceDisconnected != null)
+                {
+                    DeviceDisconnected(this, new DeviceDisconnectedEventArgs(this));
+                }
+            });
+        }
+
+        private static void RaiseOnConnectionThread(Action raise)
+        {
+            Thread connection = new Thread(() => raise());
+            connection.IsBackground = true;
+            connection.Start();
         }
 
         public string GetTestDefinitions()
