@@ -123,6 +123,7 @@ namespace Nokia.CareSuite.WinForms.Wizard
             BackButton = NewButton("<&Back");
             FinishButton = NewButton("&Finish");
             CancelButton = NewButton("&Cancel");
+            FinishButton.Visible = false;
             _buttons.FlowDirection = FlowDirection.RightToLeft;
             _buttons.Dock = DockStyle.Bottom;
             _buttons.AutoSize = true;
@@ -174,7 +175,6 @@ namespace Nokia.CareSuite.WinForms.Wizard
 
         public void InitializeWizardUI()
         {
-            FinishButton.Visible = false;
             if (_controller.CurrentStep == null && _controller.Steps.Count > 0)
             {
                 _controller.GoToStep(_controller.Steps[0].StepId);
