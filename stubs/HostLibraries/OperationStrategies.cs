@@ -101,22 +101,21 @@ namespace Nokia.CareSuite.OperationStrategies
     public class OperationStrategyRunner
     {
         private readonly List<OperationStrategy> _operations = new List<OperationStrategy>();
-        private bool _reserved;
-
         public void AddOperation(OperationStrategy operation)
         {
             _operations.Add(operation);
         }
 
-        /// <summary>Holds the phone for the plug-in until Release.</summary>
+        /// <summary>
+        /// Holds the phone for the plug-in until Release. No other plug-in asks for the phone
+        /// here, so there is nothing to refuse.
+        /// </summary>
         public void Reserve()
         {
-            _reserved = true;
         }
 
         public void Release()
         {
-            _reserved = false;
         }
 
         /// <summary>Runs the added strategies in order on a worker thread.</summary>

@@ -27,6 +27,19 @@ namespace Nokia.CareSuite.PlugIns.PapiHardwareTest.Properties {
         }
         
         /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Testing...
         /// </summary>
         internal static string HardwareTest_ActivityName {
