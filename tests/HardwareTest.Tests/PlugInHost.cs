@@ -58,7 +58,7 @@ namespace HardwareTest.Tests
         public WizardUI Wizard => UI.Controls.OfType<WizardUI>().SingleOrDefault();
         public Control CurrentStep => (Control)Controller.CurrentStep;
 
-        public T Find<T>(string name) where T : Control => (T)UI.Controls.Find(name, true).Single();
+        public T Find<T>(string name) where T : Control => StepControl<T>(UI, name);
 
         public static T StepControl<T>(Control step, string name) where T : Control => (T)step.Controls.Find(name, true).Single();
 
@@ -73,6 +73,22 @@ namespace HardwareTest.Tests
                 }
                 Application.DoEvents();
                 Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>Imports a test set file holding the given XML, as the import command does.</summary>
+        public void Import(string xml)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            File.WriteAllText(path, xml);
+            try
+            {
+                new ImportTestSetCommand(UI, Controller).ImportTestSetFile(path);
+                Application.DoEvents();
+            }
+            finally
+            {
+                File.Delete(path);
             }
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Nokia.CareSuite.PlugIns.HardwareTest;
@@ -12,21 +11,6 @@ namespace HardwareTest.Tests
         private const string ExtraSet =
             "<xml><testset name=\"Extra tests\" info=\"From a file.\"><test name=\"FM radio test\"><parameters/></test></testset></xml>";
 
-        private static void Import(PlugInHost host, string xml)
-        {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
-            File.WriteAllText(path, xml);
-            try
-            {
-                new ImportTestSetCommand(host.UI, host.Controller).ImportTestSetFile(path);
-                Application.DoEvents();
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
         private static string[] TreeTests(PlugInHost host)
         {
             return host.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
@@ -37,12 +21,12 @@ namespace HardwareTest.Tests
         {
             using (PlugInHost host = new PlugInHost())
             {
-                Import(host, ExtraSet.Replace(" info=\"From a file.\"", ""));
-                Import(host, "<xml><testset name=\"No tests\" info=\"x\"/></xml>");
+                host.Import(ExtraSet.Replace(" info=\"From a file.\"", ""));
+                host.Import("<xml><testset name=\"No tests\" info=\"x\"/></xml>");
                 Assert.Single(host.Controller.TestsSetList);
                 Assert.Single(host.ComboBox.Items);
 
-                Import(host, ExtraSet);
+                host.Import(ExtraSet);
                 Assert.Equal(2, host.Controller.TestsSetList.Count);
                 Assert.Equal("Extra tests", host.ComboBox.Text);
                 Assert.Equal(new[] { "FM radio test" }, TreeTests(host));
@@ -55,7 +39,7 @@ namespace HardwareTest.Tests
         {
             using (PlugInHost host = new PlugInHost())
             {
-                Import(host, ExtraSet);
+                host.Import(ExtraSet);
                 host.ComboBox.SelectedIndex = 0;
                 Assert.Equal("Display test", TreeTests(host)[0]);
                 Assert.Equal("The hardware tests this phone offers.", host.Find<TextBox>("testDescriptionTextBox").Text);
@@ -89,7 +73,7 @@ namespace HardwareTest.Tests
         {
             using (PlugInHost host = new PlugInHost())
             {
-                Import(host, ExtraSet);
+                host.Import(ExtraSet);
                 PictureBox delete = host.Find<PictureBox>("deletePictureBox");
                 typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(delete, new object[] { EventArgs.Empty });

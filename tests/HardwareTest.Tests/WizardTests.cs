@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Nokia.CareSuite.OperationStrategies.Abstract;
@@ -59,12 +58,9 @@ namespace HardwareTest.Tests
             {
                 using (PlugInHost host = new PlugInHost())
                 {
-                    string path = Path.GetTempFileName();
-                    File.WriteAllText(path, "<xml><testset name=\"Mixed\" info=\"x\"><test name=\"Display test\"><parameters/></test>" +
+                    host.Import("<xml><testset name=\"Mixed\" info=\"x\"><test name=\"Display test\"><parameters/></test>" +
                         "<test name=\"Earpiece test\"><parameters/></test><test name=\"Vibra test\"><parameters/></test>" +
                         "<test name=\"FM radio test\"><parameters/></test></testset></xml>");
-                    new ImportTestSetCommand(host.UI, host.Controller).ImportTestSetFile(path);
-                    File.Delete(path);
                     host.StartTests("Display test", "Earpiece test", "Vibra test", "FM radio test");
                     host.Answer("YesBtn");
                     PlugInHost.PumpUntil(() => host.Controller.CurrentStep.StepId == "1");
