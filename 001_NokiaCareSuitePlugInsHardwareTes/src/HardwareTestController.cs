@@ -771,7 +771,7 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
         }
 
         /// <summary>
-        /// Setting the same device again is a no-op. A new device gets its handler moved and a
+        /// Setting the same device again is a no-op. A new device gets the handlers moved and a
         /// fresh Start, and any failure is wrapped in DeviceConsumptionException.
         /// </summary>
         public void SetDevice(IDevice device)
@@ -785,6 +785,8 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
                         return;
                     }
                     Data.Device.DeviceStateChanged -= OnDeviceStateChanged;
+                    Data.Device.DeviceStateChanged -= Device_DeviceStateChanged;
+                    Data.Device.Connection.DeviceDisconnected -= Connection_DeviceDisconnected;
                 }
 
                 Data.Device = device;

@@ -109,10 +109,9 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
                         // tests of the last one win.
                         if (String.Compare(testSetNodeList[i].Attributes["name"].Value, testSet) == 0)
                         {
-                            // ChildNodes includes comments and whitespace nodes, which have no
-                            // attributes and would throw here; this relies on the file holding
-                            // only test elements under a testset.
-                            XmlNodeList testNodes = testSetNodeList[i].ChildNodes;
+                            // Only the test elements are taken, so comments among them are
+                            // passed over.
+                            XmlNodeList testNodes = testSetNodeList[i].SelectNodes("test");
                             testSets = new string[testNodes.Count];
 
                             for (int j = 0; j < testNodes.Count; j++)
@@ -221,13 +220,13 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
                             stringBuilder.Append("<test name=\"");
                             stringBuilder.Append(reader.GetAttribute(0));
                             stringBuilder.Append("\">");
+                            int testDepth = reader.Depth;
 
                             //Finds the test's parameters element and the string inside it
-                            while (reader.Read())
+                            while (reader.Read() && reader.Depth > testDepth)
                             {
-                                // Scans forward to the next parameters element, even past the end
-                                // of this test, and stops there; a test with no parameters yields
-                                // an unclosed test element.
+                                // Scans forward inside this test only; a test with no parameters
+                                // is sent without them.
                                 if (String.Equals(reader.Name, "parameters"))
                                 {
                                     if (reader.IsEmptyElement)
@@ -237,16 +236,13 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
                                     else
                                     {
                                         stringBuilder.Append("<parameters>");
-                                        // On a parameters start tag, Value is empty, so a
-                                        // non-empty parameters element is written as an empty pair
-                                        // without its contents.
-                                        stringBuilder.Append(reader.Value);
+                                        stringBuilder.Append(reader.ReadInnerXml());
                                         stringBuilder.Append("</parameters>");
                                     }
-                                    stringBuilder.Append("</test>");
                                     break;
                                 }
                             }
+                            stringBuilder.Append("</test>");
                         }
                     }
                 }

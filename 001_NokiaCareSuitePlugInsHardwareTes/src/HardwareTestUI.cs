@@ -367,8 +367,9 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
                     EnableDisableControls(false);
                 }
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                ReportException(ex);
             }
         }
 
@@ -586,7 +587,7 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
             }
 
             // If no phone, control should be disable
-            if (_controller.Data.Device.State == DeviceState.Disconnected)
+            if (_controller.Data.Device == null || _controller.Data.Device.State == DeviceState.Disconnected)
             {
                 EnableDisableControls(false);
                 return;

@@ -43,6 +43,10 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
             try
             {
                 treeView1.Nodes.Clear();
+                if (treeView1.ImageList != null)
+                {
+                    treeView1.ImageList.Dispose();
+                }
                 treeView1.ImageList = new ImageList();
                 treeView1.Nodes.Add(testSetName);
                 // j counts the children added so far. Image list index 0 holds the blank image, so
@@ -79,12 +83,16 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
                             // GetAttribute(0) takes the first attribute whatever its name, and
                             // throws when the element has none.
                             testResultAppend.Append(myReader.GetAttribute(0));
-                            // Scans forward to the next result element and reads its text node.
-                            // Only the four values below add an image, and ImageIndex j + 1
-                            // assumes exactly one image per test. Any other value keeps scanning
-                            // into the elements that follow.
+                            // Scans forward to this test's result element and reads its text
+                            // node. ImageIndex j + 1 assumes exactly one image per test, so any
+                            // other value, or no result before the test ends, adds the blank one.
                             while (myReader.Read())
                             {
+                                if (myReader.NodeType == XmlNodeType.EndElement && string.Equals(myReader.Name, "test"))
+                                {
+                                    treeView1.ImageList.Images.Add(Resources.EmptyIcon);
+                                    break;
+                                }
                                 if (string.Equals(myReader.Name, "result"))
                                 {
                                     myReader.Read();
@@ -113,6 +121,11 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
                                     {
                                         treeView1.ImageList.Images.Add(Resources.stepskippedicon);
                                         testResultAppend.Append(" - not supported");
+                                        break;
+                                    }
+                                    else
+                                    {
+                                        treeView1.ImageList.Images.Add(Resources.EmptyIcon);
                                         break;
                                     }
                                 }

@@ -174,12 +174,10 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
                 if (null == ShowTestQuestionDelegate)
                 {
                     // PRQA_ERROR_011,007 ++
-                    ShowTestQuestionDelegate = delegate { this.label2.Text = value; };
+                    ShowTestQuestionDelegate = delegate { TestQuestion = value; };
                     // PRQA_ERROR_011,007 --
                 }
 
-                // Only the text is set on this path. The UI-thread path below also enables and
-                // shows the Yes/No buttons.
                 this.BeginInvoke(ShowTestQuestionDelegate);
             }
             else

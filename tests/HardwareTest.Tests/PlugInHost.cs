@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -10,6 +11,7 @@ using Nokia.CareSuite.Framework;
 using Nokia.CareSuite.PlugIns.HardwareTest;
 using Nokia.CareSuite.ServiceToolFramework;
 using Nokia.CareSuite.ServiceToolFramework.ActionReportLogging;
+using Nokia.CareSuite.WinForms.Forms;
 using Nokia.CareSuite.WinForms.Wizard;
 using Xunit;
 
@@ -167,6 +169,34 @@ namespace HardwareTest.Tests
             PumpUntil(() => found != null);
             timer.Dispose();
             return found;
+        }
+
+        /// <summary>
+        /// Runs the action, then pumps for at least a second and until the condition holds,
+        /// closing every error dialog that opens; returns those dialogs.
+        /// </summary>
+        public static List<ErrorDialog> ErrorDialogsWhile(Action action, Func<bool> until)
+        {
+            List<ErrorDialog> dialogs = new List<ErrorDialog>();
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (ErrorDialog open in Application.OpenForms.OfType<ErrorDialog>().Where(form => form.Visible).ToArray())
+                    {
+                        if (!dialogs.Contains(open))
+                        {
+                            dialogs.Add(open);
+                        }
+                        open.Close();
+                    }
+                };
+                closer.Start();
+                action();
+                Stopwatch watch = Stopwatch.StartNew();
+                PumpUntil(() => until() && watch.ElapsedMilliseconds > 1000);
+            }
+            return dialogs;
         }
 
         public void Dispose()

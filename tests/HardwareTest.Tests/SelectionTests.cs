@@ -26,7 +26,7 @@ namespace HardwareTest.Tests
                 Assert.Single(host.Controller.TestsSetList);
                 Assert.Single(host.ComboBox.Items);
 
-                host.Import(ExtraSet);
+                host.Import(ExtraSet.Replace("<test ", "<!-- A comment among the tests. --><test "));
                 Assert.Equal(2, host.Controller.TestsSetList.Count);
                 Assert.Equal("Extra tests", host.ComboBox.Text);
                 Assert.Equal(new[] { "FM radio test" }, TreeTests(host));

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Nokia.CareSuite.OperationStrategies.Abstract;
 using Nokia.CareSuite.PlugIns.HardwareTest;
@@ -181,30 +181,51 @@ namespace HardwareTest.Tests
             {
                 host.StartTests("Vibra test");
                 host.WaitForQuestion();
-                List<ErrorDialog> dialogs = new List<ErrorDialog>();
-                using (Timer closer = new Timer { Interval = 300 })
-                {
-                    closer.Tick += (sender, e) =>
-                    {
-                        foreach (ErrorDialog open in Application.OpenForms.OfType<ErrorDialog>().Where(form => form.Visible).ToArray())
-                        {
-                            if (!dialogs.Contains(open))
-                            {
-                                dialogs.Add(open);
-                            }
-                            open.Close();
-                        }
-                    };
-                    closer.Start();
-                    host.Phone.Disconnect();
-                    Stopwatch watch = Stopwatch.StartNew();
-                    PlugInHost.PumpUntil(() => host.Wizard == null && watch.ElapsedMilliseconds > 1000);
-                }
+                List<ErrorDialog> dialogs = PlugInHost.ErrorDialogsWhile(host.Phone.Disconnect, () => host.Wizard == null);
 
                 Assert.Equal("The phone has been disconnected.", dialogs.Single().Message);
                 Assert.False(host.StartButton.Enabled || host.ComboBox.Enabled || host.Tree.Enabled);
                 host.Phone.Connect();
                 PlugInHost.PumpUntil(() => host.ComboBox.Enabled && host.Tree.Enabled);
+            }
+        }
+
+        [Fact]
+        public void APhoneTakenAwayNoLongerReachesThePlugIn()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                host.Controller.SetDevice(null);
+                Assert.Empty(PlugInHost.ErrorDialogsWhile(host.Phone.Disconnect, () => true));
+
+                host.Phone.Connect();
+                host.Controller.SetDevice(host.Phone);
+                PlugInHost.PumpUntil(() => host.ComboBox.Items.Count > 0);
+                host.StartTests("Vibra test");
+                host.WaitForQuestion();
+                host.Controller.SetDevice(null);
+                host.Wizard.CancelButton.PerformClick();
+                Assert.Null(host.Wizard);
+                Assert.False(host.StartButton.Enabled || host.ComboBox.Enabled || host.Tree.Enabled);
+            }
+        }
+
+        [Fact]
+        public void EachRequestCarriesOnlyItsOwnTestsParameters()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                host.Controller.OperationCompleted(new OperationCompletedEventArgs(this,
+                    "<xml><testset name=\"Tuned tests\" info=\"x\"><test name=\"Vibra test\"></test>" +
+                    "<test name=\"Keypad test\"><parameters><keys>12</keys></parameters></test></testset></xml>"));
+                host.ComboBox.SelectedIndex = 1;
+                host.StartTests("Vibra test", "Keypad test");
+                Assert.Equal("<xml><test name=\"Vibra test\"></test></xml>", Encoding.ASCII.GetString(host.Controller.Test));
+                host.Answer("YesBtn");
+                PlugInHost.PumpUntil(() => host.Controller.CurrentStep.StepId == "1");
+
+                Assert.Equal("<xml><test name=\"Keypad test\"><parameters><keys>12</keys></parameters></test></xml>",
+                             Encoding.ASCII.GetString(host.Controller.Test));
             }
         }
 
