@@ -146,9 +146,13 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
             {
                 xmlDocument.InnerXml = xml;
                 // The document becomes current and is appended only after parsing succeeds, so a
-                // failed load leaves both the current set and the list unchanged.
+                // failed load leaves both the current set and the list unchanged. It is appended
+                // once per testset, as an import does, so list positions line up with the sets.
                 _currentTestsSetXml = xmlDocument;
-                _testsSetList.Add(xmlDocument);
+                foreach (XmlNode testSet in xmlDocument.GetElementsByTagName("testset"))
+                {
+                    _testsSetList.Add(xmlDocument);
+                }
             }
             catch (Exception ex)
             {

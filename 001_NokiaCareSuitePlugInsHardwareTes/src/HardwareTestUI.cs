@@ -129,6 +129,7 @@ namespace Nokia.CareSuite.PlugIns.HardwareTest
         /// </summary>
         private void ClearControls()
         {
+            _controller.TestsSetList.Clear();
             selectedTestSetComboBox.Items.Clear();
             selectedTestTreeView.Nodes.Clear();
             testDescriptionTextBox.Clear();

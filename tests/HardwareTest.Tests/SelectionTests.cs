@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using Nokia.CareSuite.OperationStrategies.Abstract;
 using Nokia.CareSuite.PlugIns.HardwareTest;
 using Xunit;
 
@@ -44,6 +45,25 @@ namespace HardwareTest.Tests
                 Assert.Equal("Display test", TreeTests(host)[0]);
                 Assert.Equal("The hardware tests this phone offers.", host.Find<TextBox>("testDescriptionTextBox").Text);
                 host.ComboBox.SelectedIndex = 1;
+                Assert.Equal(new[] { "FM radio test" }, TreeTests(host));
+            }
+        }
+
+        [Fact]
+        public void EverySetInTheListShowsItsOwnTests()
+        {
+            using (PlugInHost host = new PlugInHost())
+            {
+                host.Controller.OperationCompleted(new OperationCompletedEventArgs(this,
+                    "<xml><testset name=\"Set A\" info=\"a\"><test name=\"A test\"><parameters/></test></testset>" +
+                    "<testset name=\"Set B\" info=\"b\"><test name=\"B test\"><parameters/></test></testset></xml>"));
+                host.ComboBox.SelectedIndex = 2;
+                Assert.Equal(new[] { "B test" }, TreeTests(host));
+
+                host.Controller.SetDevice(null);
+                host.Controller.SetDevice(host.Phone);
+                PlugInHost.PumpUntil(() => host.ComboBox.Items.Count > 0);
+                host.Import(ExtraSet);
                 Assert.Equal(new[] { "FM radio test" }, TreeTests(host));
             }
         }
